@@ -92,8 +92,9 @@ public class menu_all : MonoBehaviour
         Level4Chk = PlayerPrefs.GetInt("Level3");
         Level5Chk = PlayerPrefs.GetInt("Level4");
 
-        // Escape toggles, so a second press closes the quit dialog as well as opening it.
-        if ((Input.GetKeyDown("escape")))
+        // Escape toggles while the menu block is drawn, so a second press closes the quit dialog
+        // as well as opening it.
+        if (background && (Input.GetKeyDown("escape")))
             isQuit = !isQuit;
 
         
@@ -147,7 +148,7 @@ public class menu_all : MonoBehaviour
                 {
 
                     // Opens the sound settings dialog.
-                    if (GUI.Button(new Rect(SW * 0.447f, SH * 0.75f, SW * 0.062f, SH * 0.100f),
+                    if (!help1 && GUI.Button(new Rect(SW * 0.447f, SH * 0.75f, SW * 0.062f, SH * 0.100f),
                         string.Empty, mySkin.customStyles[14]))
                     {
                         settingNew = true;
@@ -155,7 +156,7 @@ public class menu_all : MonoBehaviour
 
                     // Switching to the level picker also clears background, so none of the menu
                     // block above is drawn while level1 is set.
-                    if (GUI.Button(new Rect(SW * 0.640f, SH * 0.270f, SW * 0.21f, SH * 0.12f),
+                    if (!help1 && GUI.Button(new Rect(SW * 0.640f, SH * 0.270f, SW * 0.21f, SH * 0.12f),
                         string.Empty, mySkin.customStyles[1]))
                     {
                         level1 = true;
@@ -163,7 +164,7 @@ public class menu_all : MonoBehaviour
                         background = false;
                     }
 
-                    if (GUI.Button(new Rect(SW * 0.610f, SH * 0.75f, SW * 0.060f, SH * 0.100f),
+                    if (!help1 && GUI.Button(new Rect(SW * 0.610f, SH * 0.75f, SW * 0.060f, SH * 0.100f),
                         string.Empty, mySkin.customStyles[15]))
                     {
                         
@@ -172,8 +173,8 @@ public class menu_all : MonoBehaviour
                         isQuit = false;
                     }
 
-                    // The help overlay is drawn after the menu buttons, so it covers them, and it
-                    // stays up until its own close button is pressed.
+                    // The help overlay covers the menu buttons, which are not drawn while it is
+                    // up, and it stays up until its own close button is pressed.
                     if (help1)
                     {
                         print("inside help bool");
