@@ -2,7 +2,7 @@
 /// Movement states; the explicit int values fix their numeric order.
 /// </summary>
 [System.Serializable]
-public enum CharacterState : int
+public enum CharacterState
 { // Character states
     Idle = 0,
     Walking = 1,

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class menu_all : MonoBehaviour
 {
     public bool background = true;
@@ -20,7 +19,6 @@ public class menu_all : MonoBehaviour
     float SW = Screen.width;
     float SH = Screen.height;
     bool soundSetting = false;
-    [System.NonSerialized]
     public static bool isQuit =false;
     bool istexTryMe = true;
     /// <summary>
