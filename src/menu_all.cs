@@ -46,7 +46,7 @@ public class menu_all : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
             PlayerPrefs.SetString("MusicOn", "False");
             PlayerPrefs.Save();
@@ -59,7 +59,7 @@ public class menu_all : MonoBehaviour
 
         // The listener volume is applied here so a saved mute takes effect before the menu is
         // first drawn.
-        if ((PlayerPrefs.GetString("SoundOn") == "False"))
+        if (PlayerPrefs.GetString("SoundOn") == "False")
         {
             PlayerPrefs.SetString("SoundOn", "False");
             AudioListener.volume = 0f;
@@ -92,7 +92,7 @@ public class menu_all : MonoBehaviour
 
         // Escape toggles while the menu block is drawn, so a second press closes the quit dialog
         // as well as opening it.
-        if (background && (Input.GetKeyDown("escape")))
+        if (background && Input.GetKeyDown("escape"))
             isQuit = !isQuit;
 
         
@@ -119,7 +119,7 @@ public class menu_all : MonoBehaviour
 
                     // The sound button's texture shows the current state, and a click flips both
                     // the saved flag and the live listener volume.
-                    if ((PlayerPrefs.GetString("SoundOn") == "True"))
+                    if (PlayerPrefs.GetString("SoundOn") == "True")
                     {
                         if (GUI.Button(new Rect((Screen.width / 1.9f), (Screen.height / 2.3f), (Screen.width / 6), (Screen.height / 3)), texSoundOn, mySkin.customStyles[0]))
                         {
